@@ -334,7 +334,7 @@ namespace VelbeVex
         }
 
         /// <summary>
-        /// Counts only replies shaped as a ping echo: at least 4 bytes, the PingTarget type, a zero
+        /// Counts only replies shaped as a ping echo: at least 4 bytes, the Echo type, a zero
         /// address and a trailing value of 14. Anything else is ignored, and it always returns
         /// true.
         /// </summary>
@@ -346,7 +346,7 @@ namespace VelbeVex
                 return true;
             }
 
-            if (f[0] != (int)Classess.RecordType.PingTarget)
+            if (f[0] != (int)Classess.RecordType.Echo)
             {
                 return true;
             }
@@ -401,7 +401,7 @@ namespace VelbeVex
                 return false;
             }
 
-            if(f[4] == (int)Classess.RecordType.NotOk )
+            if(f[4] == (int)HAL_StatusTypeDef.RESP_UNKNOWN )
             {
                 SetHistoryText("Error7:Device didn't recognize the command! Line:" + ATXFileIndex.ToString() + "\r\n");
                 UpdateStatusLable.Text = "Unknown Command by Device!";
@@ -481,7 +481,7 @@ namespace VelbeVex
 
                 case Classess.RecordType.StartDownloadingApplication:
 
-                    if(f[4] == (int)Classess.ResponceType.FlashUnLockFailed)
+                    if(f[4] == (int)HAL_StatusTypeDef.RESP_UNLOCK_FLASH_FAILED)
                     {
                         SetHistoryText("Error11:Unlocking flash Failed!\r\n");
                         UpdateStatusLable.Text = "Unlock Flash Error!";
@@ -517,7 +517,7 @@ namespace VelbeVex
 
                 case Classess.RecordType.Data:
 
-                    if (f[4] == (int)Classess.ResponceType.DecryptionFailed)
+                    if (f[4] == (int)HAL_StatusTypeDef.RESP_CRYPTION_FAULT)
                     {
                         SetHistoryText("Error4:Decryption Failed!\r\n");
                         UpdateStatusLable.Text = "Decryption Error!";
@@ -529,7 +529,7 @@ namespace VelbeVex
                         return false;
                     }
 
-                    if (f[4] == (int)Classess.ResponceType.WriteFlashFailed)
+                    if (f[4] == (int)HAL_StatusTypeDef.RESP_ERROR)
                     {
                         SetHistoryText("Error5:Write to Flash Failed! Line:" + ATXFileIndex.ToString() + "\r\n");
                         UpdateStatusLable.Text = "Write Error!";
@@ -568,7 +568,7 @@ namespace VelbeVex
                 case Classess.RecordType.EndOfFile:
                     SetHistoryText("End of file Transfering.\r\n");
 
-                    if (f[4] == (int)Classess.ResponceType.WriteFlashFailed)
+                    if (f[4] == (int)HAL_StatusTypeDef.RESP_ERROR)
                     {
                         SetHistoryText("Error6:Last Write to Flash Failed! Line:" + ATXFileIndex.ToString() + "\r\n");
                         C.Close();
@@ -595,7 +595,7 @@ namespace VelbeVex
                 case Classess.RecordType.CheckProgram:
                     SetHistoryText("Checking Application...\r\n");
 
-                    if (f[4] == (int)Classess.ResponceType.CheckSumError)
+                    if (f[4] == (int)HAL_StatusTypeDef.RESP_CHECKSUM_ERROR)
                     {
                         SetHistoryText("Check sum Error!\r\n");
                         C.Close();
@@ -605,7 +605,7 @@ namespace VelbeVex
                         return false;
                     }
 
-                    if (f[4] == (int)Classess.ResponceType.WriteFlashFailed)
+                    if (f[4] == (int)HAL_StatusTypeDef.RESP_ERROR)
                     {
                         SetHistoryText("Error13:Write Properties Error!\r\n");
                         C.Close();
@@ -613,7 +613,7 @@ namespace VelbeVex
                     }
                 
 
-                    if (f[4] == (int)Classess.ResponceType.CheckSumSizeError)
+                    if (f[4] == (int)HAL_StatusTypeDef.RESP_SIZE_ERROR)
                     {
                         SetHistoryText("Error14:CheckSum Size Error!\r\n");
                         C.Close();
@@ -633,7 +633,7 @@ namespace VelbeVex
                 case Classess.RecordType.LockFlashMemory:
                     SetHistoryText("Lock Flash Memory.\r\n");
 
-                    if (f[4] == (int)Classess.ResponceType.FlashLockFailed)
+                    if (f[4] == (int)HAL_StatusTypeDef.RESP_LOCK_FLASH_FAILED)
                     {
                         SetHistoryText("Error12:Lock Flash Error!\r\n");
                         C.Close();
@@ -648,7 +648,7 @@ namespace VelbeVex
 
                 case Classess.RecordType.ResetToApplication:
 
-                    if (f[4] == (int)Classess.ResponceType.WriteFlashFailed)
+                    if (f[4] == (int)HAL_StatusTypeDef.RESP_ERROR)
                     {
                         SetHistoryText("Error14:Write Update Key Error!\r\n");
                         C.Close();
