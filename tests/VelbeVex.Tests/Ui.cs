@@ -14,7 +14,7 @@ namespace VelbeVex.Tests
     sealed class Ui : IDisposable
     {
         readonly Timer timer = new Timer();
-        readonly string fileName;
+        public string FileName;
         Action<Form> modal;
 
         /// <summary>The texts of the message boxes closed so far.</summary>
@@ -23,7 +23,7 @@ namespace VelbeVex.Tests
         /// <param name="modal">Called once with the first other modal form that opens.</param>
         public Ui(string fileName = null, Action<Form> modal = null)
         {
-            this.fileName = fileName;
+            FileName = fileName;
             this.modal = modal;
             timer.Interval = 100;
             timer.Tick += (s, e) => Answer();
@@ -34,9 +34,9 @@ namespace VelbeVex.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (f.GetType().Name == "DialogForm" && fileName != null)
+                if (f.GetType().Name == "DialogForm" && FileName != null)
                 {
-                    f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                    f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
                     ((IButtonControl)f.AcceptButton).PerformClick();
                 }
                 else if (f.GetType().Name == "MessageBoxForm" && f.Visible && !Boxes.Contains(Get<string>(f, "msgbox_text")))
