@@ -281,7 +281,7 @@ namespace VelbeVex
             SetHistoryText("Error01:Reciving timeout!\r\n");
 
 
-            UpdateStatusLable.Text = "Transfer Timeout!";
+            SetLableText(UpdateStatusLable, "Transfer Timeout!");
             SetProgressBar(0);
 
             C.Close();
@@ -318,6 +318,22 @@ namespace VelbeVex
                 HistoryTextBox.ScrollToCaret();
             }
 
+        }
+
+        /// <summary>
+        /// The status bar labels are written from the port and timer threads too, so, like the
+        /// progress bar, the write is re-invoked on the status bar's thread.
+        /// </summary>
+        private void SetLableText(ToolStripStatusLabel Lable, string text)
+        {
+            if (StatusBar.InvokeRequired)
+            {
+                StatusBar.Invoke(new MethodInvoker(() => Lable.Text = text));
+            }
+            else
+            {
+                Lable.Text = text;
+            }
         }
 
         private void SetProgressBar(int Value)
@@ -383,7 +399,7 @@ namespace VelbeVex
             if(f.Length  < 4)
             {
                 SetHistoryText("Error02:Unknown Responce!\r\n");
-                UpdateStatusLable.Text = "Unknown Responce!";
+                SetLableText(UpdateStatusLable, "Unknown Responce!");
                 SetProgressBar(0);
                 C.Close();
                 return false;
@@ -395,7 +411,7 @@ namespace VelbeVex
             if (f[1] != (byte)(hl.Address / 256) || f[2] != (byte)(hl.Address % 256) || f[3] != (int)hl.Type)
             {
                 SetHistoryText("Error07:Unrecognised Responce Recived! Line:" + ATXFileIndex.ToString() + "\r\n");
-                UpdateStatusLable.Text = "Unknown Frame Format!";
+                SetLableText(UpdateStatusLable, "Unknown Frame Format!");
                 SetProgressBar(0);
                 C.Close();
                 return false;
@@ -404,7 +420,7 @@ namespace VelbeVex
             if(f[4] == (int)HAL_StatusTypeDef.RESP_UNKNOWN )
             {
                 SetHistoryText("Error7:Device didn't recognize the command! Line:" + ATXFileIndex.ToString() + "\r\n");
-                UpdateStatusLable.Text = "Unknown Command by Device!";
+                SetLableText(UpdateStatusLable, "Unknown Command by Device!");
                 SetProgressBar(0);
                 C.Close();
                 return false;
@@ -453,7 +469,7 @@ namespace VelbeVex
                         SetHistoryText("Wrong Device Connected!\r\n");
                         C.Close();
                         MessageBox.Show("This device is not compatible with the file! ", "Com Port", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        UpdateStatusLable.Text = "Wrong Device!";
+                        SetLableText(UpdateStatusLable, "Wrong Device!");
                         SetProgressBar(0);
                         C.Close();
                         return false;
@@ -473,7 +489,7 @@ namespace VelbeVex
                     }
 
 
-                    UpdateStatusLable.Text = "Reset To Update Center!";
+                    SetLableText(UpdateStatusLable, "Reset To Update Center!");
                     ATXFileIndex++;
                     C.SendFrame(ATXFile.Lines[ATXFileIndex]);
 
@@ -484,7 +500,7 @@ namespace VelbeVex
                     if(f[4] == (int)HAL_StatusTypeDef.RESP_UNLOCK_FLASH_FAILED)
                     {
                         SetHistoryText("Error11:Unlocking flash Failed!\r\n");
-                        UpdateStatusLable.Text = "Unlock Flash Error!";
+                        SetLableText(UpdateStatusLable, "Unlock Flash Error!");
                         SetProgressBar(0);
                         C.Close();
                         return false;
@@ -520,24 +536,24 @@ namespace VelbeVex
                     if (f[4] == (int)HAL_StatusTypeDef.RESP_CRYPTION_FAULT)
                     {
                         SetHistoryText("Error4:Decryption Failed!\r\n");
-                        UpdateStatusLable.Text = "Decryption Error!";
+                        SetLableText(UpdateStatusLable, "Decryption Error!");
                         SetProgressBar(0);
                         C.Close();
                         tTimer.Close();
                         tTimer.Dispose();
-                        TransferRateToolStrip.Text = "";
+                        SetLableText(TransferRateToolStrip, "");
                         return false;
                     }
 
                     if (f[4] == (int)HAL_StatusTypeDef.RESP_ERROR)
                     {
                         SetHistoryText("Error5:Write to Flash Failed! Line:" + ATXFileIndex.ToString() + "\r\n");
-                        UpdateStatusLable.Text = "Write Error!";
+                        SetLableText(UpdateStatusLable, "Write Error!");
                         SetProgressBar(0);
                         C.Close();
                         tTimer.Close();
                         tTimer.Dispose();
-                        TransferRateToolStrip.Text = "";
+                        SetLableText(TransferRateToolStrip, "");
                         return false;
                     }
 
@@ -549,7 +565,7 @@ namespace VelbeVex
                     // Progress is based on lines, not bytes. For example, after line 50 of 200 it
                     // shows 25%.
                     UInt16 progress = (UInt16)((ATXFileIndex * 100) / ATXFile.Lines.Length);
-                    UpdateStatusLable.Text = "Tranfer Application " + progress+"%";
+                    SetLableText(UpdateStatusLable, "Tranfer Application " + progress+"%");
                     SetProgressBar(progress);
                     break;
 
@@ -586,7 +602,7 @@ namespace VelbeVex
                     
                     tTimer.Close();
                     tTimer.Dispose();
-                    TransferRateToolStrip.Text = "";
+                    SetLableText(TransferRateToolStrip, "");
 
                   
 
@@ -600,7 +616,7 @@ namespace VelbeVex
                         SetHistoryText("Check sum Error!\r\n");
                         C.Close();
                         MessageBox.Show("Check Sum Error! ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        UpdateStatusLable.Text = "Check Sum Error!";
+                        SetLableText(UpdateStatusLable, "Check Sum Error!");
                         C.Close();
                         return false;
                     }
@@ -662,7 +678,7 @@ namespace VelbeVex
 
                     SetHistoryText("Reset to Application.\r\n");
                     SetHistoryText("Update Completed Sucessfully in "+elapsedTime.ToString("mm'Min:'ss'Sec'")+"\r\n");
-                    UpdateStatusLable.Text = "Complete Successfully.!";
+                    SetLableText(UpdateStatusLable, "Complete Successfully.!");
 
                     C.Close();
 
@@ -681,7 +697,7 @@ namespace VelbeVex
         {
             TransferRate = TransferRateAccBytes;
             TransferRateAccBytes = 0;
-            TransferRateToolStrip.Text = (TransferRate / (1000)).ToString() + "." + (TransferRate % 1000).ToString("D3") + "KB/Sec";
+            SetLableText(TransferRateToolStrip, (TransferRate / (1000)).ToString() + "." + (TransferRate % 1000).ToString("D3") + "KB/Sec");
         }
     }
 }
