@@ -262,6 +262,11 @@ namespace VelbeVex
             file.FileClose();
         }
 
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void aboutHelpToolMenuButton_Click(object sender, EventArgs e)
         {
             AboutBox1 about = new AboutBox1();

@@ -16,8 +16,9 @@ namespace VelbeVex.Tests
         readonly Timer timer = new Timer();
         public string FileName;
         Action<Form> modal;
+        readonly List<Form> answered = new List<Form>();
 
-        /// <summary>The texts of the message boxes closed so far.</summary>
+        /// <summary>The texts of the message boxes answered so far.</summary>
         public readonly List<string> Boxes = new List<string>();
 
         /// <param name="modal">Called once with the first other modal form that opens.</param>
@@ -34,15 +35,23 @@ namespace VelbeVex.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (f.GetType().Name == "DialogForm" && FileName != null)
+                // Each is answered once, after this tick: a button may open a box of its own.
+                if (answered.Contains(f) || !f.Visible)
                 {
-                    f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
-                    ((IButtonControl)f.AcceptButton).PerformClick();
+                    continue;
                 }
-                else if (f.GetType().Name == "MessageBoxForm" && f.Visible && !Boxes.Contains(Get<string>(f, "msgbox_text")))
+                else if (f.GetType().Name == "DialogForm" && FileName != null)
                 {
+                    answered.Add(f);
+                    f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
+                    f.BeginInvoke(new MethodInvoker(((IButtonControl)f.AcceptButton).PerformClick));
+                }
+                else if (f.GetType().Name == "MessageBoxForm")
+                {
+                    // The first button: OK, or Yes to replace a file that exists.
+                    answered.Add(f);
                     Boxes.Add(Get<string>(f, "msgbox_text"));
-                    f.BeginInvoke(new MethodInvoker(f.Close));
+                    f.BeginInvoke(new MethodInvoker(Get<Button[]>(f, "buttons")[0].PerformClick));
                 }
                 else if (f.Modal && modal != null && f.GetType().Name != "DialogForm" && f.GetType().Name != "MessageBoxForm")
                 {
