@@ -158,8 +158,7 @@ namespace VelbeVex.Classess
             f = new HexFileLine();
             f.Line = Line.ToCharArray();
 
-            // An empty line has no index 0 and throws here instead of returning OperationFailed.
-            if (f.Line[0] != ':')
+            if (!Line.StartsWith(":"))
             {
                 MessageBox.Show("Hex file read Line " + index.ToString() + " Error!", "Erorr",
                                          MessageBoxButtons.OK, MessageBoxIcon.Error);

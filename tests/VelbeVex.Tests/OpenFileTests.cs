@@ -33,13 +33,16 @@ namespace VelbeVex.Tests
         [Theory]
         [InlineData("checksum", "Hex file read checksum in line 1 Error!")]
         [InlineData("no properties", null)]
+        [InlineData("empty line", "Hex file read Line 2 Error!")]
         public void BadFileIsRefused(string fault, string message)
         {
             string[] lines = Atx.UpdateLines(0, 1);
             if (fault == "checksum")
                 lines[1] = lines[1].Substring(0, lines[1].Length - 2) + "00";
-            else
+            else if (fault == "no properties")
                 lines[3] = Atx.Line(0x00, 0, 1, 2, 3);
+            else
+                lines[2] = "";
 
             using (Ui ui = new Ui())
             {
