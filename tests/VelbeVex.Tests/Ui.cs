@@ -53,7 +53,7 @@ namespace VelbeVex.Tests
                     Boxes.Add(Get<string>(f, "msgbox_text"));
                     f.BeginInvoke(new MethodInvoker(Get<Button[]>(f, "buttons")[0].PerformClick));
                 }
-                else if (f.Modal && modal != null && f.GetType().Name != "DialogForm" && f.GetType().Name != "MessageBoxForm")
+                else if (f.Modal && modal != null && f.GetType().Name != "DialogForm")
                 {
                     Action<Form> m = modal;
                     modal = null;
