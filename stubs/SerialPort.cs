@@ -138,21 +138,12 @@ namespace System.IO.Ports
         public void Write(string text)
         {
             byte[] bytes = Encoding.ASCII.GetBytes(text);
-            int done = 0;
 
-            while (done < bytes.Length)
-            {
-                if (fd < 0)
-                    throw new InvalidOperationException("The port is closed.");
+            if (fd < 0)
+                throw new InvalidOperationException("The port is closed.");
 
-                byte[] rest = new byte[bytes.Length - done];
-                Array.Copy(bytes, done, rest, 0, rest.Length);
-
-                int n = write(fd, rest, (IntPtr)rest.Length);
-                if (n < 0)
-                    throw new IOException("Writing to the port '" + PortName + "' failed.");
-                done += n;
-            }
+            if (write(fd, bytes, (IntPtr)bytes.Length) != bytes.Length)
+                throw new IOException("Writing to the port '" + PortName + "' failed.");
         }
 
         /// <summary>

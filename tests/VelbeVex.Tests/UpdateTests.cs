@@ -82,10 +82,9 @@ namespace VelbeVex.Tests
         [Fact]
         public void OtherDeviceStopsTheUpdate()
         {
-            StringBuilder controller = new StringBuilder();
             using (Ui ui = new Ui())
             {
-                string history = Update(8, 1, "Wrong Device!", ui, controller);
+                string history = Update(8, 1, "Wrong Device!", ui, new StringBuilder());
 
                 Assert.Contains("Wrong Device Connected!", history);
                 Assert.Equal(new[] { "This device is not compatible with the file! " }, ui.Boxes);
