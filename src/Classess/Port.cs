@@ -368,6 +368,11 @@ namespace VelbeVex.Classess
                     // An empty frame gives a zero-length array, and indexing it throws.
                     if (CalculateLRC(bytes, bytes.Length - 1) == bytes[bytes.Length - 1])
                     {
+                        // A valid reply stops the timeout of the frame sent, until the next
+                        // SendFrame starts it again.
+                        if (aTimer != null)
+                            aTimer.Enabled = false;
+
                         if (FrameRCVDCallback != null)
                             FrameRCVDCallback((byte[])bytes);
                     }

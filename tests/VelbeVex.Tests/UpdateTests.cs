@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -12,11 +13,9 @@ namespace VelbeVex.Tests
     {
         /// <summary>
         /// Starts the controller stand-in on a path of its own, saves that path as the Port
-        /// setting, opens an update file with dataLines Data lines and presses Update, then runs
-        /// the message loop until the status bar shows status, the last thing that the reply's
-        /// handler sets, and a second more so that it ends before the form goes.
+        /// setting and runs run while the stand-in answers.
         /// </summary>
-        static string Update(int device, int dataLines, string status, Ui ui, StringBuilder controller)
+        static T WithController<T>(int device, StringBuilder controller, Func<T> run)
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "stubs", "controller.py")))
@@ -40,19 +39,7 @@ namespace VelbeVex.Tests
                     set["Port"] = port;
                     set["BoudRate"] = 19200;
                     set.Save();
-
-                    using (mainForm form = new mainForm())
-                    {
-                        form.Show();
-                        ui.FileName = Atx.Write(Atx.UpdateLines(0, dataLines));
-                        Ui.Get<ToolStripButton>(form, "toolStripButton1").PerformClick();
-                        Ui.Get<ToolStripButton>(form, "UpdateToolStripButton").PerformClick();
-
-                        ToolStripStatusLabel label = Ui.Get<ToolStripStatusLabel>(form, "UpdateStatusLable");
-                        Ui.RunUntil(() => label.Text == status, 30);
-                        Ui.RunUntil(() => false, 1);
-                        return Ui.Get<RichTextBox>(form, "HistoryTextBox").Text;
-                    }
+                    return run();
                 }
                 finally
                 {
@@ -61,6 +48,30 @@ namespace VelbeVex.Tests
                     File.Delete(port);
                 }
             }
+        }
+
+        /// <summary>
+        /// Opens an update file with dataLines Data lines and presses Update, then runs the
+        /// message loop until the status bar shows status, the last thing that the reply's handler
+        /// sets, and a second more so that it ends before the form goes.
+        /// </summary>
+        static string Update(int device, int dataLines, string status, Ui ui, StringBuilder controller)
+        {
+            return WithController(device, controller, () =>
+            {
+                using (mainForm form = new mainForm())
+                {
+                    form.Show();
+                    ui.FileName = Atx.Write(Atx.UpdateLines(0, dataLines));
+                    Ui.Get<ToolStripButton>(form, "toolStripButton1").PerformClick();
+                    Ui.Get<ToolStripButton>(form, "UpdateToolStripButton").PerformClick();
+
+                    ToolStripStatusLabel label = Ui.Get<ToolStripStatusLabel>(form, "UpdateStatusLable");
+                    Ui.RunUntil(() => label.Text == status, 30);
+                    Ui.RunUntil(() => false, 1);
+                    return Ui.Get<RichTextBox>(form, "HistoryTextBox").Text;
+                }
+            });
         }
 
         [Fact]
@@ -77,6 +88,39 @@ namespace VelbeVex.Tests
                 Assert.Contains("data bytes 80", controller.ToString());
                 Assert.Empty(ui.Boxes);
             }
+        }
+
+        [Fact]
+        public void AnsweredFrameStopsItsTimeout()
+        {
+            StringBuilder controller = new StringBuilder();
+            int timeouts = WithController(14, controller, () =>
+            {
+                Type port = typeof(mainForm).Assembly.GetType("VelbeVex.Classess.Port");
+                object c = Activator.CreateInstance(port, 19200);
+                int count = 0;
+                FieldInfo timeout = port.GetField("TransmitTimeoutCallback");
+                timeout.SetValue(c, Delegate.CreateDelegate(timeout.FieldType, new Action(() => count++), "Invoke"));
+
+                // As in an update, the line goes out from the reply handler, which then takes its
+                // reply too; the echo that starts it arms no timeout.
+                Func<byte[], bool> sendOnEcho = f =>
+                {
+                    if (f[3] == 0x0E)
+                        port.GetMethod("SendFrame").Invoke(c, new object[] { Atx.Line(0x0C, 0) });
+                    return true;
+                };
+                FieldInfo received = port.GetField("FrameRCVDCallback");
+                received.SetValue(c, Delegate.CreateDelegate(received.FieldType, sendOnEcho, "Invoke"));
+
+                port.GetMethod("LineCheckCounter").Invoke(c, new object[] { 0 });
+                System.Threading.Thread.Sleep(3000);
+                port.GetMethod("Close").Invoke(c, null);
+                return count;
+            });
+
+            Assert.Contains("type 0C address 0000 count 0 answered", controller.ToString());
+            Assert.Equal(0, timeouts);
         }
 
         [Fact]
