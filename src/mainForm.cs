@@ -562,7 +562,7 @@ namespace VelbeVex
                         return false;
                     }
 
-                    TransferRateAccBytes += hl.Data.Length;
+                    Interlocked.Add(ref TransferRateAccBytes, hl.Data.Length);
 
                     ATXFileIndex++;
                     C.SendFrame(ATXFile.Lines[ATXFileIndex]);
@@ -700,8 +700,7 @@ namespace VelbeVex
         /// </summary>
         private void TransferRateTimer_Tick(object sender, EventArgs e)
         {
-            TransferRate = TransferRateAccBytes;
-            TransferRateAccBytes = 0;
+            TransferRate = Interlocked.Exchange(ref TransferRateAccBytes, 0);
             SetLableText(TransferRateToolStrip, (TransferRate / (1000)).ToString() + "." + (TransferRate % 1000).ToString("D3") + "KB/Sec");
         }
     }
