@@ -290,6 +290,8 @@ namespace VelbeVex
             SetProgressBar(0);
 
             C.Close();
+            if (tTimer != null) tTimer.Close();
+            SetLableText(TransferRateToolStrip, "");
 
             // Clears the callback so no further retries fire for this port.
             C.TransmitTimeoutCallback = null;
@@ -401,12 +403,14 @@ namespace VelbeVex
             ATXFile.CheckHexFileLine(ATXFileIndex, ATXFile.Lines[ATXFileIndex], out hl);
 
             
-            if(f.Length  < 4)
+            if(f.Length  < 5)
             {
                 SetHistoryText("Error02:Unknown Responce!\r\n");
                 SetLableText(UpdateStatusLable, "Unknown Responce!");
                 SetProgressBar(0);
                 C.Close();
+                if (tTimer != null) tTimer.Close();
+                SetLableText(TransferRateToolStrip, "");
                 return false;
             }
 
@@ -419,6 +423,8 @@ namespace VelbeVex
                 SetLableText(UpdateStatusLable, "Unknown Frame Format!");
                 SetProgressBar(0);
                 C.Close();
+                if (tTimer != null) tTimer.Close();
+                SetLableText(TransferRateToolStrip, "");
                 return false;
             }
 
@@ -428,6 +434,8 @@ namespace VelbeVex
                 SetLableText(UpdateStatusLable, "Unknown Command by Device!");
                 SetProgressBar(0);
                 C.Close();
+                if (tTimer != null) tTimer.Close();
+                SetLableText(TransferRateToolStrip, "");
                 return false;
             }
 
@@ -593,6 +601,8 @@ namespace VelbeVex
                     {
                         SetHistoryText("Error6:Last Write to Flash Failed! Line:" + ATXFileIndex.ToString() + "\r\n");
                         C.Close();
+                        tTimer.Close();
+                        SetLableText(TransferRateToolStrip, "");
                         return false;
                     }
 
