@@ -96,6 +96,7 @@ namespace VelbeVex.Classess
         {
             byte[] buffer = new byte[fd.Length];
 
+            fd.Seek(0, SeekOrigin.Begin);
             fd.Read(buffer, 0, buffer.Length);
 
             return Encoding.ASCII.GetString(buffer);
