@@ -23,9 +23,9 @@ namespace VelbeVex
             if (S.Port != null)
             {
                 int index = PortComboBox.FindString(S.Port.ToString());
-                // FindString matches by prefix and returns -1 when nothing matches, which leaves
+                // FindStringExact returns -1 when no listed port has the saved name, which leaves
                 // no port selected.
-                PortComboBox.SelectedIndex = PortComboBox.FindString(S.Port.ToString());
+                PortComboBox.SelectedIndex = PortComboBox.FindStringExact(S.Port.ToString());
             }
 
             BoudrateComboBox.SelectedIndex = BoudrateComboBox.FindString(S.BoudRate.ToString());
