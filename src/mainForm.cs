@@ -114,7 +114,7 @@ namespace VelbeVex
             OpenFile();
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void OpenToolStripButton_Click(object sender, EventArgs e)
         {
             OpenFile();
         }
@@ -226,7 +226,7 @@ namespace VelbeVex
             StartUpdate();
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void UpdateToolStripButton_Click(object sender, EventArgs e)
         {
             StartUpdate();
         }

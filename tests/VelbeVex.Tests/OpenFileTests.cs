@@ -17,7 +17,7 @@ namespace VelbeVex.Tests
             using (Ui ui = new Ui(path))
             {
                 form.Show();
-                Ui.Get<ToolStripButton>(form, "toolStripButton1").PerformClick();
+                Ui.Get<ToolStripButton>(form, "OpenToolStripButton").PerformClick();
 
                 string history = Ui.Get<RichTextBox>(form, "HistoryTextBox").Text;
                 Assert.Contains("--- Device              = DorsaLin 14SS2", history);

@@ -63,7 +63,7 @@ namespace VelbeVex.Tests
                 {
                     form.Show();
                     ui.FileName = Atx.Write(Atx.UpdateLines(0, dataLines));
-                    Ui.Get<ToolStripButton>(form, "toolStripButton1").PerformClick();
+                    Ui.Get<ToolStripButton>(form, "OpenToolStripButton").PerformClick();
                     Ui.Get<ToolStripButton>(form, "UpdateToolStripButton").PerformClick();
 
                     ToolStripStatusLabel label = Ui.Get<ToolStripStatusLabel>(form, "UpdateStatusLable");
