@@ -21,7 +21,7 @@ namespace VelbeVex
         /// Serial link to the device; it is replaced when the baud rate changes, so callbacks must
         /// be reattached to each new instance.
         /// </summary>
-        private Classess.Port C;
+        private Classess.Port ComPort;
         /// <summary>
         /// Index of the file line currently sent and awaiting a reply; each accepted reply advances
         /// it by one before the next line is sent.
@@ -43,7 +43,7 @@ namespace VelbeVex
         /// Counts valid ping echoes during the line check; exactly 100 are needed to continue.
         /// </summary>
         private int LineCheckCounter;
-        private System.Timers.Timer tTimer;
+        private System.Timers.Timer TransferRateTimer;
 
         public mainForm()
         {
@@ -129,9 +129,9 @@ namespace VelbeVex
 
             // The reset request is always sent at 9600 baud. The port is then reopened at the
             // configured rate for the line check and transfer.
-            C = new Classess.Port(9600);
+            ComPort = new Classess.Port(9600);
 
-            if(C.IsPortOpen() == false)
+            if(ComPort.IsPortOpen() == false)
             {
                 SetHistoryText("Error03:The port didn't open successfuly!\r\n");
                 return;
@@ -141,12 +141,12 @@ namespace VelbeVex
             }
 
 
-            C.TransmitTimeoutCallback = new Classess.Port.trasmitTimeoutCallback(TransferTimeout);
+            ComPort.TransmitTimeoutCallback = new Classess.Port.trasmitTimeoutCallback(TransferTimeout);
 
             RetryCounter = 0;
             ATXFileIndex  = 0;
 
-            C.ResetToUpdateCenter();
+            ComPort.ResetToUpdateCenter();
             SetHistoryText("Reset to Update Center ...\r\n");
 
             // Gives the device time to restart into its update mode before the port is reopened.
@@ -154,11 +154,11 @@ namespace VelbeVex
 
             Properties.Settings set = new VelbeVex.Properties.Settings();
 
-            C.Close();
-            C = new Classess.Port(set.BoudRate);
-            C.TransmitTimeoutCallback = new Classess.Port.trasmitTimeoutCallback(TransferTimeout);
+            ComPort.Close();
+            ComPort = new Classess.Port(set.BoudRate);
+            ComPort.TransmitTimeoutCallback = new Classess.Port.trasmitTimeoutCallback(TransferTimeout);
 
-            if(C.IsPortOpen() == false)
+            if(ComPort.IsPortOpen() == false)
             {
                 SetHistoryText("Error03:The port didn't open successfuly!\r\n");
                 return;
@@ -169,7 +169,7 @@ namespace VelbeVex
 
             // Until the transfer starts, replies go to the ping counter instead of the transfer
             // state machine.
-            C.FrameRCVDCallback = new Classess.Port.frameRecivedCallback(LineCheckRoutine);
+            ComPort.FrameRCVDCallback = new Classess.Port.frameRecivedCallback(LineCheckRoutine);
 
 
             try
@@ -178,7 +178,7 @@ namespace VelbeVex
                 // line quality.
                 for (int i = 0; i < 100; i++)
                 {
-                    C.LineCheckCounter(i);
+                    ComPort.LineCheckCounter(i);
                     Thread.Sleep(50);
                 }
             }
@@ -195,7 +195,7 @@ namespace VelbeVex
             if(LineCheckCounter != 100)
             {
                 SetHistoryText("Error10:Your line isn't trustable."+LineCheckCounter.ToString()+"%\r\n");
-                C.Close();
+                ComPort.Close();
                 return;
             } else
             {
@@ -205,8 +205,8 @@ namespace VelbeVex
 
             // Switches replies to the transfer state machine before the first line goes out, so
             // its reply is not counted as a ping.
-            C.FrameRCVDCallback = new Classess.Port.frameRecivedCallback(FrameRecived);
-            C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+            ComPort.FrameRCVDCallback = new Classess.Port.frameRecivedCallback(FrameRecived);
+            ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
 
             SetHistoryText("Start Updating App ...\r\n");
             SetHistoryText("Read Target ...\r\n");
@@ -241,15 +241,15 @@ namespace VelbeVex
         {
 
             String  File_name;
-            SaveFileDialog ofd = new SaveFileDialog();
+            SaveFileDialog sfd = new SaveFileDialog();
 
-            ofd.InitialDirectory = "Desktop";
-            ofd.Filter = "TXT files (*.txt)|*.txt";
-            ofd.FilterIndex = 1;
-            ofd.RestoreDirectory = true;
+            sfd.InitialDirectory = "Desktop";
+            sfd.Filter = "TXT files (*.txt)|*.txt";
+            sfd.FilterIndex = 1;
+            sfd.RestoreDirectory = true;
 
-            if (ofd.ShowDialog() != DialogResult.OK) return;
-            if ((File_name = ofd.FileName) == null) return;
+            if (sfd.ShowDialog() != DialogResult.OK) return;
+            if ((File_name = sfd.FileName) == null) return;
 
             Classess.FileAccess file = new Classess.FileAccess(File_name);
 
@@ -279,7 +279,7 @@ namespace VelbeVex
             if(++RetryCounter < 10)
             {
                 SetHistoryText("Retransmit Line "+ATXFileIndex.ToString()+"\r\n");
-                C.ResendLastFrame();
+                ComPort.ResendLastFrame();
                 return;
             }
 
@@ -289,12 +289,12 @@ namespace VelbeVex
             SetLableText(UpdateStatusLable, "Transfer Timeout!");
             SetProgressBar(0);
 
-            C.Close();
-            if (tTimer != null) tTimer.Close();
+            ComPort.Close();
+            if (TransferRateTimer != null) TransferRateTimer.Close();
             SetLableText(TransferRateToolStrip, "");
 
             // Clears the callback so no further retries fire for this port.
-            C.TransmitTimeoutCallback = null;
+            ComPort.TransmitTimeoutCallback = null;
 
             MessageBox.Show("Transfer Timeout! ", "Com Port", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
@@ -408,8 +408,8 @@ namespace VelbeVex
                 SetHistoryText("Error02:Unknown Responce!\r\n");
                 SetLableText(UpdateStatusLable, "Unknown Responce!");
                 SetProgressBar(0);
-                C.Close();
-                if (tTimer != null) tTimer.Close();
+                ComPort.Close();
+                if (TransferRateTimer != null) TransferRateTimer.Close();
                 SetLableText(TransferRateToolStrip, "");
                 return false;
             }
@@ -422,8 +422,8 @@ namespace VelbeVex
                 SetHistoryText("Error07:Unrecognised Responce Recived! Line:" + ATXFileIndex.ToString() + "\r\n");
                 SetLableText(UpdateStatusLable, "Unknown Frame Format!");
                 SetProgressBar(0);
-                C.Close();
-                if (tTimer != null) tTimer.Close();
+                ComPort.Close();
+                if (TransferRateTimer != null) TransferRateTimer.Close();
                 SetLableText(TransferRateToolStrip, "");
                 return false;
             }
@@ -433,8 +433,8 @@ namespace VelbeVex
                 SetHistoryText("Error7:Device didn't recognize the command! Line:" + ATXFileIndex.ToString() + "\r\n");
                 SetLableText(UpdateStatusLable, "Unknown Command by Device!");
                 SetProgressBar(0);
-                C.Close();
-                if (tTimer != null) tTimer.Close();
+                ComPort.Close();
+                if (TransferRateTimer != null) TransferRateTimer.Close();
                 SetLableText(TransferRateToolStrip, "");
                 return false;
             }
@@ -450,7 +450,7 @@ namespace VelbeVex
                     SetHistoryText("Start Updating...\r\n");
 
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
                     break;
 
                 case Classess.RecordType.ReadTarget:    //Responce
@@ -480,11 +480,11 @@ namespace VelbeVex
                     if(((f[11] * 256) + f[12]) != ATXFile.Properties.DeviceValue)
                     {
                         SetHistoryText("Wrong Device Connected!\r\n");
-                        C.Close();
+                        ComPort.Close();
                         MessageBox.Show("This device is not compatible with the file! ", "Com Port", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         SetLableText(UpdateStatusLable, "Wrong Device!");
                         SetProgressBar(0);
-                        C.Close();
+                        ComPort.Close();
                         return false;
                     }
 
@@ -504,7 +504,7 @@ namespace VelbeVex
 
                     SetLableText(UpdateStatusLable, "Reset To Update Center!");
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
 
                     break;
 
@@ -515,32 +515,32 @@ namespace VelbeVex
                         SetHistoryText("Error11:Unlocking flash Failed!\r\n");
                         SetLableText(UpdateStatusLable, "Unlock Flash Error!");
                         SetProgressBar(0);
-                        C.Close();
+                        ComPort.Close();
                         return false;
                     }
                     
                     SetHistoryText("Start downloading application...\r\n");
 
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
 
                     SetProgressBar(0);
                     TransferRateAccBytes = 0;
-                    tTimer = new System.Timers.Timer();
-                    tTimer.Interval = 1000;
-                    tTimer.Elapsed += new System.Timers.ElapsedEventHandler(TransferRateTimer_Tick);
-                    tTimer.Enabled = true;
+                    TransferRateTimer = new System.Timers.Timer();
+                    TransferRateTimer.Interval = 1000;
+                    TransferRateTimer.Elapsed += new System.Timers.ElapsedEventHandler(TransferRateTimer_Tick);
+                    TransferRateTimer.Enabled = true;
 
                     break;
 
                 case Classess.RecordType.ExtendedLinearAddress:
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
                     break;
 
                 case Classess.RecordType.Properties:
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
                     break;
 
 
@@ -551,9 +551,9 @@ namespace VelbeVex
                         SetHistoryText("Error4:Decryption Failed!\r\n");
                         SetLableText(UpdateStatusLable, "Decryption Error!");
                         SetProgressBar(0);
-                        C.Close();
-                        tTimer.Close();
-                        tTimer.Dispose();
+                        ComPort.Close();
+                        TransferRateTimer.Close();
+                        TransferRateTimer.Dispose();
                         SetLableText(TransferRateToolStrip, "");
                         return false;
                     }
@@ -563,9 +563,9 @@ namespace VelbeVex
                         SetHistoryText("Error5:Write to Flash Failed! Line:" + ATXFileIndex.ToString() + "\r\n");
                         SetLableText(UpdateStatusLable, "Write Error!");
                         SetProgressBar(0);
-                        C.Close();
-                        tTimer.Close();
-                        tTimer.Dispose();
+                        ComPort.Close();
+                        TransferRateTimer.Close();
+                        TransferRateTimer.Dispose();
                         SetLableText(TransferRateToolStrip, "");
                         return false;
                     }
@@ -573,7 +573,7 @@ namespace VelbeVex
                     Interlocked.Add(ref TransferRateAccBytes, hl.Data.Length);
 
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
 
                     // Progress is based on lines, not bytes. For example, after line 50 of 200 it
                     // shows 25%.
@@ -586,7 +586,7 @@ namespace VelbeVex
                     SetHistoryText("Set Linear Address.\r\n");
 
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
                     // Linear address records come after all the data lines, so the bar is set to
                     // full here.
                     SetProgressBar(100);
@@ -600,14 +600,14 @@ namespace VelbeVex
                     if (f[4] == (int)HAL_StatusTypeDef.RESP_ERROR)
                     {
                         SetHistoryText("Error6:Last Write to Flash Failed! Line:" + ATXFileIndex.ToString() + "\r\n");
-                        C.Close();
-                        tTimer.Close();
+                        ComPort.Close();
+                        TransferRateTimer.Close();
                         SetLableText(TransferRateToolStrip, "");
                         return false;
                     }
 
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
 
                   
                     // The data phase is over, so the rate timer started by
@@ -615,8 +615,8 @@ namespace VelbeVex
                     SetProgressBar(0);
 
                     
-                    tTimer.Close();
-                    tTimer.Dispose();
+                    TransferRateTimer.Close();
+                    TransferRateTimer.Dispose();
                     SetLableText(TransferRateToolStrip, "");
 
                   
@@ -629,17 +629,17 @@ namespace VelbeVex
                     if (f[4] == (int)HAL_StatusTypeDef.RESP_CHECKSUM_ERROR)
                     {
                         SetHistoryText("Check sum Error!\r\n");
-                        C.Close();
+                        ComPort.Close();
                         MessageBox.Show("Check Sum Error! ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         SetLableText(UpdateStatusLable, "Check Sum Error!");
-                        C.Close();
+                        ComPort.Close();
                         return false;
                     }
 
                     if (f[4] == (int)HAL_StatusTypeDef.RESP_ERROR)
                     {
                         SetHistoryText("Error13:Write Properties Error!\r\n");
-                        C.Close();
+                        ComPort.Close();
                         return false;
                     }
                 
@@ -647,7 +647,7 @@ namespace VelbeVex
                     if (f[4] == (int)HAL_StatusTypeDef.RESP_SIZE_ERROR)
                     {
                         SetHistoryText("Error14:CheckSum Size Error!\r\n");
-                        C.Close();
+                        ComPort.Close();
                         return false;
                     }
 
@@ -656,7 +656,7 @@ namespace VelbeVex
                     SetHistoryText("Check Sum OK.\r\n");
 
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
 
                     break;
 
@@ -667,13 +667,13 @@ namespace VelbeVex
                     if (f[4] == (int)HAL_StatusTypeDef.RESP_LOCK_FLASH_FAILED)
                     {
                         SetHistoryText("Error12:Lock Flash Error!\r\n");
-                        C.Close();
+                        ComPort.Close();
                         return false;
                     }
 
 
                     ATXFileIndex++;
-                    C.SendFrame(ATXFile.Lines[ATXFileIndex]);
+                    ComPort.SendFrame(ATXFile.Lines[ATXFileIndex]);
 
                     break;
 
@@ -682,7 +682,7 @@ namespace VelbeVex
                     if (f[4] == (int)HAL_StatusTypeDef.RESP_ERROR)
                     {
                         SetHistoryText("Error14:Write Update Key Error!\r\n");
-                        C.Close();
+                        ComPort.Close();
                         return false;
                     }
 
@@ -695,7 +695,7 @@ namespace VelbeVex
                     SetHistoryText("Update Completed Sucessfully in "+elapsedTime.ToString("mm'Min:'ss'Sec'")+"\r\n");
                     SetLableText(UpdateStatusLable, "Complete Successfully.!");
 
-                    C.Close();
+                    ComPort.Close();
 
                     break;
 
