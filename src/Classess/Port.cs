@@ -72,7 +72,7 @@ namespace VelbeVex.Classess
 
         System.Timers.Timer aTimer;
 
-        BufferStruct B;
+        BufferStruct Ring;
 
         public Port(int BaudRate)
         {
@@ -117,17 +117,17 @@ namespace VelbeVex.Classess
 
                 aTimer.Elapsed += OnTimedEvent;
 
-                B.Frames = new FrameStruct[MAX_FRAME_BUFFER];
+                Ring.Frames = new FrameStruct[MAX_FRAME_BUFFER];
 
                 for (int i = 0; i < MAX_FRAME_BUFFER; i++)
                 {
-                    B.Frames[i].Data = new char[MAX_DATA_BUFFER];
-                    B.Frames[i].Index = 0;
-                    B.Frames[i].Status = FrameStatusEnum.FrameNotInitial;
+                    Ring.Frames[i].Data = new char[MAX_DATA_BUFFER];
+                    Ring.Frames[i].Index = 0;
+                    Ring.Frames[i].Status = FrameStatusEnum.FrameNotInitial;
                 }
 
-                B.RdIndex = 0;
-                B.WrIndex = 0;
+                Ring.RdIndex = 0;
+                Ring.WrIndex = 0;
 
             }
             catch (Exception e)
@@ -302,7 +302,7 @@ namespace VelbeVex.Classess
 
         /// <summary>
         /// One ReadExisting chunk may hold part of a frame or several frames, so parsing state
-        /// persists in B between calls.
+        /// persists in Ring between calls.
         /// </summary>
         void Com_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -319,49 +319,49 @@ namespace VelbeVex.Classess
                     if (Bytes[i] == ':')
                     {
                         // A ':' restarts the current slot and discards any partial data in it.
-                        B.Frames[B.WrIndex].Status = FrameStatusEnum.FrameSTXFound;
-                        B.Frames[B.WrIndex].Data = new char[MAX_DATA_BUFFER];
-                        B.Frames[B.WrIndex].Index = 0;
+                        Ring.Frames[Ring.WrIndex].Status = FrameStatusEnum.FrameSTXFound;
+                        Ring.Frames[Ring.WrIndex].Data = new char[MAX_DATA_BUFFER];
+                        Ring.Frames[Ring.WrIndex].Index = 0;
                     }
                     else if (Bytes[i] == 13)
                     {
-                        B.Frames[B.WrIndex].Status = FrameStatusEnum.FrameETX1Found;
+                        Ring.Frames[Ring.WrIndex].Status = FrameStatusEnum.FrameETX1Found;
                     }
                     else if (Bytes[i] == 10)
                     {
                         // LF completes the frame and advances the write slot; CR only marks the
                         // status.
-                        B.Frames[B.WrIndex].Status = FrameStatusEnum.FrameETX2Found;
+                        Ring.Frames[Ring.WrIndex].Status = FrameStatusEnum.FrameETX2Found;
 
-                        if (++B.WrIndex >= MAX_FRAME_BUFFER)
-                            B.WrIndex = 0;
+                        if (++Ring.WrIndex >= MAX_FRAME_BUFFER)
+                            Ring.WrIndex = 0;
 
                         // Marking the next slot unfinished makes the drain loop stop there until
                         // that frame completes.
-                        B.Frames[B.WrIndex].Status = FrameStatusEnum.FrameNotInitial;
+                        Ring.Frames[Ring.WrIndex].Status = FrameStatusEnum.FrameNotInitial;
                     }
                     else
                     {
-                        B.Frames[B.WrIndex].Data[B.Frames[B.WrIndex].Index] = Convert.ToChar(Bytes[i]);
+                        Ring.Frames[Ring.WrIndex].Data[Ring.Frames[Ring.WrIndex].Index] = Convert.ToChar(Bytes[i]);
 
-                        if (++B.Frames[B.WrIndex].Index >= MAX_DATA_BUFFER)
-                            B.Frames[B.WrIndex].Index = 0;
+                        if (++Ring.Frames[Ring.WrIndex].Index >= MAX_DATA_BUFFER)
+                            Ring.Frames[Ring.WrIndex].Index = 0;
                     }
                 }
 
                 // Hands over completed frames in arrival order and stops at the first unfinished
                 // slot.
-                while (B.RdIndex != B.WrIndex)
+                while (Ring.RdIndex != Ring.WrIndex)
                 {
-                    if (B.Frames[B.RdIndex].Status != FrameStatusEnum.FrameETX2Found)
+                    if (Ring.Frames[Ring.RdIndex].Status != FrameStatusEnum.FrameETX2Found)
                         break;
 
-                    RecivedString = new string(B.Frames[B.RdIndex].Data, 0, B.Frames[B.RdIndex].Index);
+                    RecivedString = new string(Ring.Frames[Ring.RdIndex].Data, 0, Ring.Frames[Ring.RdIndex].Index);
 
                     // RdIndex advances before decoding, so a frame that throws below is skipped,
                     // not retried.
-                    if (++B.RdIndex >= MAX_FRAME_BUFFER)
-                        B.RdIndex = 0;
+                    if (++Ring.RdIndex >= MAX_FRAME_BUFFER)
+                        Ring.RdIndex = 0;
 
                     byte[] bytes = Frame2Byte(RecivedString);
 
