@@ -357,9 +357,9 @@ namespace VelbeVex
         }
 
         /// <summary>
-        /// Counts only replies shaped as a ping echo: at least 4 bytes, the Echo type, a zero
-        /// address and a trailing value of 14. Anything else is ignored, and it always returns
-        /// true.
+        /// Counts only replies shaped as a ping echo: at least 4 bytes, Echo (0x0E) in the first
+        /// byte and in the type byte, and a zero address. Anything else is ignored, and it always
+        /// returns true.
         /// </summary>
         private bool LineCheckRoutine(byte[] f)
         {
@@ -379,7 +379,7 @@ namespace VelbeVex
                 return true;
             }
 
-            if (f[3] != 14)
+            if (f[3] != (int)Classess.RecordType.Echo)
             {
                 return true;
             }

@@ -187,7 +187,7 @@ namespace VelbeVex.Classess
             frame[index++] = 0;
             frame[index++] = 0;
             frame[index++] = 0;
-            frame[index++] = 8;
+            frame[index++] = (byte)RecordType.ResetTargettoUpdateCenter;
 
             Properties.Settings Settings = new Properties.Settings();
 
@@ -223,7 +223,7 @@ namespace VelbeVex.Classess
             Frame[index++] = 4;
             Frame[index++] = 0;
             Frame[index++] = 0;
-            Frame[index++] = 0xE;// RecordType.Echo;
+            Frame[index++] = (byte)RecordType.Echo;
 
             byte[] bytes = BitConverter.GetBytes(Val);
 
