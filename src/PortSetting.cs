@@ -22,10 +22,9 @@ namespace VelbeVex
 
             if (S.Port != null)
             {
-                int index = PortComboBox.FindString(S.Port.ToString());
                 // FindStringExact returns -1 when no listed port has the saved name, which leaves
                 // no port selected.
-                PortComboBox.SelectedIndex = PortComboBox.FindStringExact(S.Port.ToString());
+                PortComboBox.SelectedIndex = PortComboBox.FindStringExact(S.Port);
             }
 
             BoudrateComboBox.SelectedIndex = BoudrateComboBox.FindString(S.BoudRate.ToString());

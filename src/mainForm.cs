@@ -711,7 +711,7 @@ namespace VelbeVex
         private void TransferRateTimer_Tick(object sender, EventArgs e)
         {
             TransferRate = Interlocked.Exchange(ref TransferRateAccBytes, 0);
-            SetLableText(TransferRateToolStrip, (TransferRate / (1000)).ToString() + "." + (TransferRate % 1000).ToString("D3") + "KB/Sec");
+            SetLableText(TransferRateToolStrip, (TransferRate / 1000).ToString() + "." + (TransferRate % 1000).ToString("D3") + "KB/Sec");
         }
     }
 }

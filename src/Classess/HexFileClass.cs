@@ -143,7 +143,7 @@ namespace VelbeVex.Classess
         {
             // Skips the leading ':' and converts the following character pairs; a leftover odd
             // character is dropped. ":0300" gives 2 bytes.
-            byte[] HexArray = new byte[((s.ToCharArray().Length) - 1) / 2];
+            byte[] HexArray = new byte[(s.Length - 1) / 2];
 
             for (int i = 0; i < HexArray.Length; i++)
             {
@@ -175,10 +175,10 @@ namespace VelbeVex.Classess
                 return OperationStatus.OperationFailed;
             }
 
-            f.ByteCount = (int)b[0];
+            f.ByteCount = b[0];
             // The address is big-endian, high byte first.
             f.Address = b[1] * 256 + b[2];
-            f.Type = (RecordType)(int)b[3];
+            f.Type = (RecordType)b[3];
             f.Data = new byte[f.ByteCount];
 
             // ByteCount comes from the line itself; if it exceeds the bytes present, b[4+i]
@@ -197,9 +197,9 @@ namespace VelbeVex.Classess
         /// </summary>
         private OperationStatus ReadProperties(ref ATXFileProperties P)
         {
-            HexFileLine f = new HexFileLine();
+            HexFileLine f;
 
-            string Line = string.Empty;
+            string Line;
             int index = 0;
             while ((Line = fs.ReadLine()) != null)
             {
@@ -247,7 +247,7 @@ namespace VelbeVex.Classess
 
         private OperationStatus CheckFileLines()
         {
-            HexFileLine f = new HexFileLine();
+            HexFileLine f;
 
             for (int i = 0; i < this.Lines.Length; i++)
             {

@@ -290,7 +290,7 @@ namespace VelbeVex.Classess
         /// </summary>
         private byte[] Frame2Byte(string s)
         {
-            byte[] bytes = new byte[s.ToCharArray().Length / 2];
+            byte[] bytes = new byte[s.Length / 2];
 
             for (int i = 0; i < bytes.Length; i++)
             {
@@ -374,7 +374,7 @@ namespace VelbeVex.Classess
                             aTimer.Enabled = false;
 
                         if (FrameRCVDCallback != null)
-                            FrameRCVDCallback((byte[])bytes);
+                            FrameRCVDCallback(bytes);
                     }
                 }
             }
