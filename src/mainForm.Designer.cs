@@ -29,7 +29,7 @@ namespace VelbeVex
         private System.Windows.Forms.ToolStripButton OpenToolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripButton UpdateToolStripButton;
-        private System.Windows.Forms.ToolStripButton SaveToolTipButton;
+        private System.Windows.Forms.ToolStripButton SaveToolStripButton;
         private System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
@@ -79,7 +79,7 @@ namespace VelbeVex
             this.HistoryTextBox = new System.Windows.Forms.RichTextBox();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.OpenToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.SaveToolTipButton = new System.Windows.Forms.ToolStripButton();
+            this.SaveToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.UpdateToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.menuStrip1.SuspendLayout();
@@ -127,7 +127,7 @@ namespace VelbeVex
             this.saveToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.saveToolStripMenuItem.Size = new System.Drawing.Size(146, 22);
             this.saveToolStripMenuItem.Text = "Save";
-            this.saveToolStripMenuItem.Click += new System.EventHandler(this.SaveToolTipButton_Click);
+            this.saveToolStripMenuItem.Click += new System.EventHandler(this.SaveToolStripButton_Click);
             // 
             // toolStripSeparator2
             // 
@@ -247,7 +247,7 @@ namespace VelbeVex
             this.toolStrip1.ImageScalingSize = new System.Drawing.Size(50, 50);
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.OpenToolStripButton,
-            this.SaveToolTipButton,
+            this.SaveToolStripButton,
             this.toolStripSeparator1,
             this.UpdateToolStripButton});
             this.toolStrip1.Location = new System.Drawing.Point(0, 24);
@@ -267,15 +267,15 @@ namespace VelbeVex
             this.OpenToolStripButton.ToolTipText = "Open";
             this.OpenToolStripButton.Click += new System.EventHandler(this.OpenToolStripButton_Click);
             // 
-            // SaveToolTipButton
+            // SaveToolStripButton
             // 
-            this.SaveToolTipButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.SaveToolTipButton.Image = global::VelbeVex.Properties.Resources.save;
-            this.SaveToolTipButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.SaveToolTipButton.Name = "SaveToolTipButton";
-            this.SaveToolTipButton.Size = new System.Drawing.Size(54, 47);
-            this.SaveToolTipButton.ToolTipText = "Save";
-            this.SaveToolTipButton.Click += new System.EventHandler(this.SaveToolTipButton_Click);
+            this.SaveToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.SaveToolStripButton.Image = global::VelbeVex.Properties.Resources.save;
+            this.SaveToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.SaveToolStripButton.Name = "SaveToolStripButton";
+            this.SaveToolStripButton.Size = new System.Drawing.Size(54, 47);
+            this.SaveToolStripButton.ToolTipText = "Save";
+            this.SaveToolStripButton.Click += new System.EventHandler(this.SaveToolStripButton_Click);
             // 
             // toolStripSeparator1
             // 

@@ -237,7 +237,7 @@ namespace VelbeVex
             set.ShowDialog();
         }
 
-        private void SaveToolTipButton_Click(object sender, EventArgs e)
+        private void SaveToolStripButton_Click(object sender, EventArgs e)
         {
 
             String  File_name;
